@@ -118,5 +118,54 @@ namespace ProfileModuleManager.Tests
             Assert.Equal("", Field<TextBox>("txtLocation").Text);
             Assert.Empty(Field<GroupBox>("groupBoxT1").Controls);
         }
+
+        [Fact]
+        public void AddModuleCopiesNewlyTickedModulesAndRegistersThem()
+        {
+            Install("T1Rental.dll", "T1RentalAdapter.dll");
+            Directory.CreateDirectory(Path.Combine(install, "Manifests"));
+            Click("cmdLoadModuleInfo_Click");
+            Tick("T2Schedules.dll", true);
+            Tick("FXExchange.dll", true);
+
+            Assert.Null(Click("cmdInstallModules_Click"));
+
+            foreach (string module in new[] { "T2Schedules", "FXExchange" })
+            {
+                Assert.True(File.Exists(Path.Combine(install, module + ".dll")));
+                Assert.True(File.Exists(Path.Combine(install, module + "Adapter.dll")));
+                Assert.True(File.Exists(Path.Combine(install, module + ".frc")));
+                Assert.True(File.Exists(Path.Combine(install, "Manifests", module + ".man")));
+            }
+            // The module that was already installed is ticked at load and not copied again.
+            Assert.False(File.Exists(Path.Combine(install, "T1Rental.frc")));
+            Assert.Equal(new[] { "FXExchange.dll", "T1Rental.dll", "T2Schedules.dll" }, File.ReadAllLines(Path.Combine(install, "Registered.txt")));
+            Assert.False(File.Exists(Path.Combine(install, "ProRegCmd.exe")));
+        }
+
+        [Fact]
+        public void AddModuleSkipsUntickedBoxesAndRunsNothingWithoutNewTicks()
+        {
+            Directory.CreateDirectory(Path.Combine(install, "Manifests"));
+            Click("cmdLoadModuleInfo_Click");
+            Tick("T3Trusts.dll", true);
+            Tick("T3Trusts.dll", false);
+
+            Assert.Null(Click("cmdInstallModules_Click"));
+
+            Assert.Empty(Directory.GetFiles(install, "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void AddModuleWithoutManifestsFolderShowsTheFailure()
+        {
+            Click("cmdLoadModuleInfo_Click");
+            Tick("T3Trusts.dll", true);
+
+            string message = Click("cmdInstallModules_Click");
+
+            Assert.Contains("T3Trusts.man", message);
+            Assert.False(File.Exists(Path.Combine(install, "Registered.txt")));
+        }
     }
 }
