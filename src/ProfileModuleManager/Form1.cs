@@ -113,8 +113,7 @@ namespace ProfileModuleManager
 
         /// <summary>
         /// Clears old extracted files first because ExtractToDirectory throws when a target file
-        /// already exists; any failure here is swallowed, leaving the module lists empty or
-        /// partial.
+        /// already exists; any failure here is shown, and the module lists stay empty or partial.
         /// </summary>
         private void ExtractZip()
         {
@@ -156,8 +155,9 @@ namespace ProfileModuleManager
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -184,11 +184,17 @@ namespace ProfileModuleManager
         }
 
         /// <summary>
-        /// Cancelling the dialog leaves the path empty and returns before anything is reloaded.
+        /// Cancelling the dialog leaves the path empty and no module ticked for install, and returns
+        /// before anything is reloaded.
         /// </summary>
         private void cmdLoadModuleInfo_Click(object sender, EventArgs e)
         {
             txtLocation.Text = "";
+            // Order matters: Loaded must be false while LoadZipContent and FindModuleAndCheck tick
+            // boxes, or installed modules would land in the install list.
+            Loaded = false;
+            listModuleToInstall.Clear();
+            listModuleToRemove.Clear();
             DialogResult result = folderBrowserDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -197,11 +203,6 @@ namespace ProfileModuleManager
             if (txtLocation.Text == "")
                 return;
 
-            // Order matters: Loaded must be false while LoadZipContent and FindModuleAndCheck tick
-            // boxes, or installed modules would land in the install list.
-            Loaded = false;
-            listModuleToInstall.Clear();
-            listModuleToRemove.Clear();
             LoadZipContent();
             FindModuleAndCheck("T1*.dll");
             FindModuleAndCheck("T2*.dll");

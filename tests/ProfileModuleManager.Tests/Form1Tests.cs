@@ -117,6 +117,14 @@ namespace ProfileModuleManager.Tests
 
             Assert.Equal("", Field<TextBox>("txtLocation").Text);
             Assert.Empty(Field<GroupBox>("groupBoxT1").Controls);
+
+            // Ticks made in a folder chosen before the cancel give Add Module nothing to copy.
+            Click("cmdLoadModuleInfo_Click");
+            Tick("T2Schedules.dll", true);
+            Click("cmdLoadModuleInfo_Click", DialogResult.Cancel);
+
+            Assert.Null(Click("cmdInstallModules_Click"));
+            Assert.Empty(Directory.GetFiles(install));
         }
 
         [Fact]
