@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Diagnostics;
-using System.Reflection;
 
 namespace ProfileModuleManager
 {
@@ -50,31 +49,31 @@ namespace ProfileModuleManager
         /// Rebuilds one group from scratch: clearing the group box drops checkboxes from any
         /// earlier folder choice, so repeated loads do not duplicate them.
         /// </summary>
-        private void CreateCheckBoxes(ModuleNamelist ModuleName)
+        private void CreateCheckBoxes(ModuleNamelist moduleGroup)
         {
-            string xcheckname = "";
-            string modulename = "";
+            string checkboxText = "";
+            string searchPattern = "";
             FlowLayoutPanel flowpanel = new FlowLayoutPanel() { FlowDirection = FlowDirection.TopDown, Dock = DockStyle.Fill };
 
-            switch (ModuleName)
+            switch (moduleGroup)
             {
                 case ModuleNamelist.T1:
-                    modulename = "T1*.dll";
+                    searchPattern = "T1*.dll";
                     groupBoxT1.Controls.Clear();
                     groupBoxT1.Controls.Add(flowpanel);
                     break;
                 case ModuleNamelist.T2:
-                    modulename = "T2*.dll";
+                    searchPattern = "T2*.dll";
                     groupBoxT2.Controls.Clear();
                     groupBoxT2.Controls.Add(flowpanel);
                     break;
                 case ModuleNamelist.T3:
-                    modulename = "T3*.dll";
+                    searchPattern = "T3*.dll";
                     groupBoxT3.Controls.Clear();
                     groupBoxT3.Controls.Add(flowpanel);
                     break;
                 case ModuleNamelist.FX:
-                    modulename = "FX*.dll";
+                    searchPattern = "FX*.dll";
                     groupBoxFx.Controls.Clear();
                     groupBoxFx.Controls.Add(flowpanel);
                     break;
@@ -82,7 +81,7 @@ namespace ProfileModuleManager
 
             // Matches by prefix, so "T1*.dll" picks up every file whose name starts with T1 in the
             // extracted folder.
-            string[] files = System.IO.Directory.GetFiles(_tempPath, modulename);
+            string[] files = System.IO.Directory.GetFiles(_tempPath, searchPattern);
             //Create a checkbox for each available module
             foreach (string f in files)
             {
@@ -90,14 +89,14 @@ namespace ProfileModuleManager
                 // own.
                 if (!f.ToLower().Contains("adapter"))
                 {
-                    xcheckname = Path.GetFileNameWithoutExtension(f);
+                    checkboxText = Path.GetFileNameWithoutExtension(f);
                     CheckBox checkbox = new CheckBox();
                     // The full file name, such as "T1Foo.dll", is the checkbox name;
                     // FindModuleAndCheck looks checkboxes up by this exact name, and the install
                     // step derives its copy pattern from it.
                     checkbox.Name = Path.GetFileName(f);
                     checkbox.CheckedChanged += CheckedChanged;
-                    checkbox.Text = xcheckname;
+                    checkbox.Text = checkboxText;
                     flowpanel.Controls.Add(checkbox);
                 }
             }
